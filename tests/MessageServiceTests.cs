@@ -31,7 +31,7 @@ namespace MovieMaker.WebMessageService.Tests
                 });
                 var message = service.GetMessage();
                 Assert.Equal(("T", "C"), (message.Title, message.Content));
-                Assert.EndsWith("/Messages/message.json", path.Result);
+                Assert.Equal("/Messages/message.json", path.Result);
             }
             Assert.Empty(_logs);
             Assert.Null(service.GetMessage());

@@ -33,7 +33,7 @@ namespace MovieMaker.WebMessageService.Impl
             // can be parsed as a URI; a malformed result throws here, in the constructor.
             var uriBuilder = new UriBuilder(FTPUtl.DesDecrypt(appConfig.BaseUri));
             // Appending keeps any path already in the base address rather than replacing it.
-            uriBuilder.Path += "/Messages/message.json";
+            uriBuilder.Path = uriBuilder.Path.TrimEnd('/') + "/Messages/message.json";
             _uri = uriBuilder.Uri.ToString();
         }
 
