@@ -64,8 +64,7 @@ namespace MovieMaker.WebMessageService.Impl
                     }
                     using (var sr = new StreamReader(rms, Encoding.UTF8))
                     {
-                        string result = sr.ReadToEnd(); // read the content
-                        return JsonConvert.DeserializeObject<WebMessageDto>(result);
+                        return JsonConvert.DeserializeObject<WebMessageDto>(sr.ReadToEnd());
                     }
                 }
 
